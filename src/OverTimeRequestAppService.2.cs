@@ -1,19 +1,13 @@
-using AutoMapper;
 using BLL.Workflow._IAppServices;
 using BLL.Workflow._IAppServices.AdministrativeRequests;
-using DAL.BasicData;
 using DAL.Workflow;
 using DAL.Workflow.AdministrativeRequests;
 using DAL.Workflow.GeneralRequests;
 using Models.Workflow.AdministrativeRequests;
 using Models.Workflow.AdministrativeRequests.Dto;
-using Models.Workflow.Common;
-using Models.Workflow.GeneralRequests;
-using SharedKernel.Global.ApplicationSettings;
 using SST.Dapper;
 using SST.ExtensionMethods;
 using SST.ExtensionMethods.Paging;
-using SST.Tafqit;
 using System;
 using System.Threading.Tasks;
 
@@ -42,6 +36,8 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
             // request.SortList must name properties of OverTimeRequestGridDto.
             return await list.ToPagingResultAsync(request.SortList);
         }
+
+        private Task<PagingResult<OverTimeRequestGridDto>> getOverTimeRequestGridBySpGeneric(PagingRequest request) => overTimeRequestRepository.GetOverTimeRequestGridAsync(request);
 
         #endregion
     }

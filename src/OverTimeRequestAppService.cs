@@ -5,7 +5,6 @@ using Models.BasicData.Dto;
 using Models.BasicData.Generics;
 using Models.Workflow;
 using Models.Workflow.AdministrativeRequests.Dto;
-using Models.Workflow.Lookup;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -21,12 +20,9 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
     using ExtensionMethods.Ordering;
     using _BaseInformation.enums;
     using Newtonsoft.Json;
-    using DAL.Workflow.Entities.Tables.AdministrativeRequests;
-    using DAL.BasicData.Entities.Tables.Employees;
     using Models.Workflow.AdministrativeRequests;
     using ExtensionMethods.Paging;
     using BLL.Workflow._IAppServices.AdministrativeRequests;
-    using DAL.BasicData.Entities.Tables.HumanResources;
     using static BLL.Workflow._BaseInformation.WFConstants;
 
     public partial class OverTimeRequestAppService : WFCommonRequestFunctions,
