@@ -22,7 +22,6 @@ namespace BLL.Workflow.AppServices.AdministrativeRequests
     using Newtonsoft.Json;
     using Models.Workflow.AdministrativeRequests;
     using ExtensionMethods.Paging;
-    using BLL.Workflow._IAppServices.AdministrativeRequests;
     using static BLL.Workflow._BaseInformation.WFConstants;
 
     public partial class OverTimeRequestAppService : WFCommonRequestFunctions,
